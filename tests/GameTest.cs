@@ -32,6 +32,12 @@ public abstract class GameTest {
 		Make<IAPHandler>();
 	}
 
+	protected static MenuButton Button(MenuButton.ButtonType type, string name = "Button") {
+		MenuButton button = Make<MenuButton>(name);
+		button.btnType = type;
+		return button;
+	}
+
 	protected static UILabel Label(string text = "") {
 		UILabel label = Make<UILabel>();
 		label.text = text;

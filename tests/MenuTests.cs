@@ -1,3 +1,5 @@
+using Soomla;
+using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
@@ -40,5 +42,46 @@ public class MenuTests : GameTest {
 		PlayerPrefs.SetInt("purchased", 1);
 		Engine.Frame();
 		Assert.Equal(0, AdmobShowBanner.SINGLETON.showAd);
+	}
+
+	[Fact]
+	public void No_ads_on_android_buys_nothing_unpaid_and_when_paid_hides_its_button_and_the_ads() {
+		Launch();
+		AdsPritaRen.deleteCanvas = true;
+		Application.platform = RuntimePlatform.Android;
+		MenuButton noAds = Button(MenuButton.ButtonType.noAdsBtn, "NoAdsBtn");
+		Engine.Frame();
+		AdmobShowBanner.SINGLETON.ShowBanner();
+		noAds.SendMessage("OnClick");
+		Engine.Play(0.3f);
+		Assert.Equal(0, PlayerPrefs.GetInt("purchased", 0));
+		Assert.True(noAds.gameObject.activeSelf);
+		Assert.Equal(1, AdmobShowBanner.SINGLETON.showAd);
+		Billing.paid = true;
+		noAds.SendMessage("OnClick");
+		Engine.Play(0.3f);
+		Assert.Equal(1, PlayerPrefs.GetInt("purchased", 0));
+		Assert.False(noAds.gameObject.activeSelf);
+		Assert.Equal(0, AdmobShowBanner.SINGLETON.showAd);
+		AdmobShowBanner.SINGLETON.ShowBanner();
+		Assert.Equal(0, AdmobShowBanner.SINGLETON.showAd);
+	}
+
+	[Fact]
+	public void No_ads_off_a_device_sets_the_editor_message_and_restore_asks_the_store_once() {
+		Launch();
+		AdsPritaRen.deleteCanvas = true;
+		MenuButton noAds = Button(MenuButton.ButtonType.noAdsBtn);
+		MenuButton restore = Button(MenuButton.ButtonType.restoreBtn);
+		int restores = 0;
+		StoreEvents.OnRestoreTransactionsFinished += success => restores++;
+		Engine.Frame();
+		noAds.SendMessage("OnClick");
+		restore.SendMessage("OnClick");
+		restore.SendMessage("OnClick");
+		Engine.Play(0.3f);
+		Assert.Equal("thank for your purchase!", MenuButton.errorMsg);
+		Assert.Equal(1, restores);
+		Assert.Equal(0, PlayerPrefs.GetInt("purchased", 0));
 	}
 }
