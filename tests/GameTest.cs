@@ -1,4 +1,4 @@
-using System;
+using System.Globalization;
 using Soomla;
 using Soomla.Store;
 using UnityEngine;
@@ -11,9 +11,11 @@ using Xunit;
 public abstract class GameTest {
 	protected GameTest() {
 		Engine.Reset();
+		CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
 		MenuButton.soundIsOn = true;
 		AdsPritaRen.deleteCanvas = AdsPritaRen.hassConnection = false;
 		GameConfig.unlockedLevelId = 1;
+		GameConfig.currentLevel = GameConfig.LevelScenes.Primer_nivel_chocolate.ToString();
 		Billing.paid = false;
 		SoomlaStore.balances.Clear();
 		Texts.SetEN();
@@ -35,6 +37,16 @@ public abstract class GameTest {
 	protected static MenuButton Button(MenuButton.ButtonType type, string name = "Button") {
 		MenuButton button = Make<MenuButton>(name);
 		button.btnType = type;
+		return button;
+	}
+
+	// A button in its panel, depth levels below the window that holds the inactive Loading object.
+	protected static MenuButton InPanel(MenuButton.ButtonType type, int depth = 2) {
+		Transform holder = new GameObject("Window").transform;
+		Child(holder, "Loading", 0, 0).gameObject.SetActive(false);
+		for (int i = 1; i < depth; i++) holder = Child(holder, "Panel", 0, 0);
+		MenuButton button = Button(type);
+		button.transform.parent = holder;
 		return button;
 	}
 

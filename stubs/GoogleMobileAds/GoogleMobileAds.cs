@@ -1,5 +1,5 @@
 // Plain stand-in for the Google Mobile Ads plug-in, with no ad network behind it: the ads keep what
-// was loaded and shown.
+// was loaded and shown, and InterstitialAd.shows counts the interstitials shown.
 namespace GoogleMobileAds.Api {
 
 	public class AdSize {
@@ -28,7 +28,7 @@ namespace GoogleMobileAds.Api {
 
 	public class InterstitialAd {
 		public AdRequest loaded;
-		public int shows;
+		public static int shows;
 
 		public InterstitialAd(string adUnitId) {
 		}
