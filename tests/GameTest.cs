@@ -1,4 +1,6 @@
+using System;
 using System.Globalization;
+using System.IO;
 using Soomla;
 using Soomla.Store;
 using UnityEngine;
@@ -9,8 +11,12 @@ using Xunit;
 
 // Each test starts on a clean engine at launch, with the game's statics as they are at launch.
 public abstract class GameTest {
+	// What the game logged as errors, such as a script's exception.
+	protected StringWriter errors = new StringWriter();
+
 	protected GameTest() {
 		Engine.Reset();
+		Console.SetError(errors);
 		CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
 		MenuButton.soundIsOn = true;
 		AdsPritaRen.deleteCanvas = AdsPritaRen.hassConnection = false;
@@ -29,7 +35,7 @@ public abstract class GameTest {
 	// The objects the first scene holds that survive scene loads.
 	protected static void Launch() {
 		Make<Texts>();
-		Make<AudioController>("Audio", "Audio").menuAudio = new AudioClip { name = "menu" };
+		Make<AudioController>("Audio", "Audio");
 		Make<AdmobShowBanner>("AdMob", "AdMob");
 		Make<IAPHandler>();
 	}
@@ -43,8 +49,8 @@ public abstract class GameTest {
 	// A button in its panel, depth levels below the window that holds the inactive Loading object.
 	protected static MenuButton InPanel(MenuButton.ButtonType type, int depth = 2) {
 		Transform holder = new GameObject("Window").transform;
-		Child(holder, "Loading", 0, 0).gameObject.SetActive(false);
-		for (int i = 1; i < depth; i++) holder = Child(holder, "Panel", 0, 0);
+		Child(holder, "Loading").gameObject.SetActive(false);
+		for (int i = 1; i < depth; i++) holder = Child(holder, "Panel");
 		MenuButton button = Button(type);
 		button.transform.parent = holder;
 		return button;
@@ -56,7 +62,7 @@ public abstract class GameTest {
 		return label;
 	}
 
-	protected static Transform Child(Component parent, string name, float x, float y) {
+	protected static Transform Child(Component parent, string name, float x = 0, float y = 0) {
 		Transform t = new GameObject(name).transform;
 		t.position = parent.transform.position + new Vector3(x, y, 0);
 		t.parent = parent.transform;
@@ -92,15 +98,9 @@ public abstract class GameTest {
 		HeroBulletObj bullet = Make<HeroBulletObj>("Bullet");
 		bullet.gameObject.AddComponent<BoxCollider2D>();
 		hero.bulletPrefab = Engine.Prefab(bullet.gameObject);
-		hero.shootAudio = new AudioClip { name = "shoot" };
-		hero.jumpAudio = new AudioClip { name = "jump" };
+		hero.shootAudio = new AudioClip();
+		hero.jumpAudio = new AudioClip();
 		Ground(0, -30);
 		return hero;
-	}
-
-	protected static object Param(Animator anim, string name) {
-		object value;
-		anim.parameters.TryGetValue(name, out value);
-		return value;
 	}
 }

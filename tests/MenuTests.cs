@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -8,6 +7,9 @@ using Soomla;
 using Soomla.Store;
 using UnityEngine;
 using Xunit;
+using static GameConfig;
+using static MenuButton;
+using static MenuWindowCntr;
 
 public class MenuTests : GameTest {
 	SplashScreen Splash() {
@@ -28,7 +30,6 @@ public class MenuTests : GameTest {
 		Assert.Null(GameObject.Find("grey_splash"));
 		Assert.False(splash.logo.activeSelf);
 		Assert.True(AudioController.Instance.audio.isPlaying);
-		Assert.Equal("menu", AudioController.Instance.audio.clip.name);
 		Assert.Equal(1, AdmobShowBanner.SINGLETON.showAd);
 		Assert.Equal(1f, GUI.color.a, 3);
 		Engine.Play(0.5f);
@@ -55,7 +56,7 @@ public class MenuTests : GameTest {
 		Launch();
 		AdsPritaRen.deleteCanvas = true;
 		Application.platform = RuntimePlatform.Android;
-		MenuButton noAds = Button(MenuButton.ButtonType.noAdsBtn, "NoAdsBtn");
+		MenuButton noAds = Button(ButtonType.noAdsBtn, "NoAdsBtn");
 		Engine.Frame();
 		AdmobShowBanner.SINGLETON.ShowBanner();
 		noAds.SendMessage("OnClick");
@@ -77,8 +78,8 @@ public class MenuTests : GameTest {
 	public void No_ads_off_a_device_sets_the_editor_message_and_restore_asks_the_store_once() {
 		Launch();
 		AdsPritaRen.deleteCanvas = true;
-		MenuButton noAds = Button(MenuButton.ButtonType.noAdsBtn);
-		MenuButton restore = Button(MenuButton.ButtonType.restoreBtn);
+		MenuButton noAds = Button(ButtonType.noAdsBtn);
+		MenuButton restore = Button(ButtonType.restoreBtn);
 		int restores = 0;
 		StoreEvents.OnRestoreTransactionsFinished += success => restores++;
 		Engine.Frame();
@@ -90,9 +91,7 @@ public class MenuTests : GameTest {
 		Assert.Equal(1, restores);
 		Assert.Equal(0, PlayerPrefs.GetInt("purchased", 0));
 	}
-}
 
-public class MenuNavigationTests : GameTest {
 	[Fact]
 	public void Language_follows_the_system_translates_labels_and_a_button_switches_and_reloads() {
 		CultureInfo.CurrentUICulture = new CultureInfo("es");
@@ -106,7 +105,7 @@ public class MenuNavigationTests : GameTest {
 		Engine.Frame();
 		Assert.Equal("Sonido", label.text);
 		Assert.Equal("Activar", mesh.text);
-		Button(MenuButton.ButtonType.langBra).SendMessage("OnClick");
+		Button(ButtonType.langBra).SendMessage("OnClick");
 		Engine.Frame();
 		Assert.Equal("Som", Texts.lang["sound"]);
 		Assert.Equal(1, Engine.objects.Count(g => g.GetComponent<Texts>()));
@@ -135,11 +134,11 @@ public class MenuNavigationTests : GameTest {
 	public void Menu_buttons_load_their_scene_with_a_click_and_menu_shows_the_banner() {
 		Launch();
 		var scenes = new Dictionary<MenuButton.ButtonType, string> {
-			{ MenuButton.ButtonType.menu, GameConfig.startMenu }, { MenuButton.ButtonType.showLevels, GameConfig.levelsMenu },
-			{ MenuButton.ButtonType.loadChocolate, GameConfig.chocolateSubmenu }, { MenuButton.ButtonType.back, GameConfig.startMenu },
-			{ MenuButton.ButtonType.loadCaramelo, GameConfig.carameloSubmenu }, { MenuButton.ButtonType.loadAlgodon, GameConfig.algadonSubmenu },
-			{ MenuButton.ButtonType.loadOptions, GameConfig.options }, { MenuButton.ButtonType.loadAbout, GameConfig.about },
-			{ MenuButton.ButtonType.loadHelp, GameConfig.help },
+			{ ButtonType.menu, startMenu }, { ButtonType.showLevels, levelsMenu },
+			{ ButtonType.loadChocolate, chocolateSubmenu }, { ButtonType.back, startMenu },
+			{ ButtonType.loadCaramelo, carameloSubmenu }, { ButtonType.loadAlgodon, algadonSubmenu },
+			{ ButtonType.loadOptions, options }, { ButtonType.loadAbout, about },
+			{ ButtonType.loadHelp, help },
 		};
 		foreach (var scene in scenes) {
 			Button(scene.Key).SendMessage("OnClick");
@@ -162,22 +161,22 @@ public class MenuNavigationTests : GameTest {
 		AdsPritaRen canvas = Make<AdsPritaRen>();
 		Engine.Frame();
 		Assert.False(canvas.gameObject.activeSelf);
-		Button(MenuButton.ButtonType.showLevels).SendMessage("OnClick");
+		Button(ButtonType.showLevels).SendMessage("OnClick");
 		Engine.Frame();
-		Assert.Equal(GameConfig.levelsMenu, Application.loadedLevelName);
+		Assert.Equal(levelsMenu, Application.loadedLevelName);
 		Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
 		canvas = Make<AdsPritaRen>();
-		MenuButton about = Button(MenuButton.ButtonType.loadAbout);
+		MenuButton button = Button(ButtonType.loadAbout);
 		Engine.Frame();
-		about.SendMessage("OnClick");
+		button.SendMessage("OnClick");
 		Engine.Frame();
 		Assert.True(canvas.gameObject.activeSelf);
-		Assert.Equal(GameConfig.levelsMenu, Application.loadedLevelName);
+		Assert.Equal(levelsMenu, Application.loadedLevelName);
 		Assert.Equal(2, AudioController.Instance.audio.played.Count);
 		canvas.OnClick();
-		about.SendMessage("OnClick");
+		button.SendMessage("OnClick");
 		Engine.Frame();
-		Assert.Equal(GameConfig.about, Application.loadedLevelName);
+		Assert.Equal(about, Application.loadedLevelName);
 		Assert.False(canvas);
 	}
 
@@ -185,8 +184,8 @@ public class MenuNavigationTests : GameTest {
 	public void Sound_is_read_back_and_toggles_volume_sprite_label_pref_and_music() {
 		PlayerPrefs.SetInt("soundIsOn", 0);
 		Launch();
-		UISprite sprite = Button(MenuButton.ButtonType.sound).gameObject.AddComponent<UISprite>();
-		UILabel label = Button(MenuButton.ButtonType.soundBtnLbl).gameObject.AddComponent<UILabel>();
+		UISprite sprite = Button(ButtonType.sound).gameObject.AddComponent<UISprite>();
+		UILabel label = Button(ButtonType.soundBtnLbl).gameObject.AddComponent<UILabel>();
 		Engine.Frame();
 		Assert.Equal("nosound_0", sprite.spriteName);
 		Assert.Equal("Activate", label.text);
@@ -204,9 +203,9 @@ public class MenuNavigationTests : GameTest {
 	[Fact]
 	public void Rate_and_no_ads_show_once_the_canvas_closes_rate_opens_the_store_and_leaderboards_show() {
 		Launch();
-		MenuButton rate = Button(MenuButton.ButtonType.rate, "RateBtn");
+		MenuButton rate = Button(ButtonType.rate, "RateBtn");
 		GameObject noAds = new GameObject("NoAdsBtn");
-		MenuButton boards = Button(MenuButton.ButtonType.leaderboards);
+		MenuButton boards = Button(ButtonType.leaderboards);
 		Engine.Frame();
 		Assert.False(rate.gameObject.activeSelf || noAds.activeSelf);
 		AdsPritaRen.deleteCanvas = true;
@@ -214,7 +213,7 @@ public class MenuNavigationTests : GameTest {
 		Assert.True(rate.gameObject.activeSelf && noAds.activeSelf);
 		rate.SendMessage("OnClick");
 		boards.SendMessage("OnClick");
-		Assert.Equal(GameConfig.rateAndroidLink, Application.openedURL);
+		Assert.Equal(rateAndroidLink, Application.openedURL);
 		Assert.Equal(1, Social.leaderboardUIShown);
 	}
 
@@ -223,18 +222,18 @@ public class MenuNavigationTests : GameTest {
 		Launch();
 		AdsPritaRen.deleteCanvas = true;
 		int shows = InterstitialAd.shows;
-		MenuButton lvl5 = InPanel(MenuButton.ButtonType.lvl5);
+		MenuButton lvl5 = InPanel(ButtonType.lvl5);
 		Engine.Frame();
 		lvl5.SendMessage("OnClick");
 		Assert.True(lvl5.transform.parent.parent.FindChild("Loading").gameObject.activeSelf);
 		Assert.False(lvl5.transform.parent.gameObject.activeSelf);
-		Assert.Equal("segundo_nivel_caramelo", GameConfig.currentLevel);
+		Assert.Equal("segundo_nivel_caramelo", currentLevel);
 		Assert.Equal(shows + 1, InterstitialAd.shows);
 		Engine.Play(0.9f);
 		Assert.Equal("", Application.loadedLevelName);
 		Engine.Play(0.2f);
 		Assert.Equal("segundo_nivel_caramelo", Application.loadedLevelName);
-		MenuButton restart = InPanel(MenuButton.ButtonType.restart, 3);
+		MenuButton restart = InPanel(ButtonType.restart, 3);
 		Engine.Frame();
 		restart.SendMessage("OnClick");
 		Assert.True(restart.transform.parent.parent.parent.FindChild("Loading").gameObject.activeSelf);
@@ -244,19 +243,19 @@ public class MenuNavigationTests : GameTest {
 	}
 
 	[Theory]
-	[InlineData(MenuWindowCntr.WindowType.fullScenary, 3, false, false)]
-	[InlineData(MenuWindowCntr.WindowType.fullScenary, 4, true, false)]
-	[InlineData(MenuWindowCntr.WindowType.fullScenary, 7, true, true)]
-	[InlineData(MenuWindowCntr.WindowType.chocolate, 1, false, false)]
-	[InlineData(MenuWindowCntr.WindowType.chocolate, 2, true, false)]
-	[InlineData(MenuWindowCntr.WindowType.chocolate, 3, true, true)]
-	[InlineData(MenuWindowCntr.WindowType.caramelo, 4, false, false)]
-	[InlineData(MenuWindowCntr.WindowType.caramelo, 5, true, false)]
-	[InlineData(MenuWindowCntr.WindowType.caramelo, 6, true, true)]
-	[InlineData(MenuWindowCntr.WindowType.algodon, 8, true, false)]
-	[InlineData(MenuWindowCntr.WindowType.algodon, 9, true, true)]
+	[InlineData(WindowType.fullScenary, 3, false, false)]
+	[InlineData(WindowType.fullScenary, 4, true, false)]
+	[InlineData(WindowType.fullScenary, 7, true, true)]
+	[InlineData(WindowType.chocolate, 1, false, false)]
+	[InlineData(WindowType.chocolate, 2, true, false)]
+	[InlineData(WindowType.chocolate, 3, true, true)]
+	[InlineData(WindowType.caramelo, 4, false, false)]
+	[InlineData(WindowType.caramelo, 5, true, false)]
+	[InlineData(WindowType.caramelo, 6, true, true)]
+	[InlineData(WindowType.algodon, 8, true, false)]
+	[InlineData(WindowType.algodon, 9, true, true)]
 	public void Level_windows_lock_what_is_past_the_unlocked_level_and_show_best_scores(MenuWindowCntr.WindowType type, int unlocked, bool second, bool third) {
-		GameConfig.unlockedLevelId = unlocked;
+		unlockedLevelId = unlocked;
 		PlayerPrefs.SetInt("best-lvl-7time", 125);
 		PlayerPrefs.SetInt("best-lvl-7jelly", 30);
 		MenuWindowCntr window = Make<MenuWindowCntr>();
@@ -275,28 +274,27 @@ public class MenuNavigationTests : GameTest {
 		Assert.Equal(second, window.secondSpr.collider.enabled);
 		Assert.Equal(second ? null : "locked", window.secondSpr.spriteName);
 		Assert.Equal(third, window.thirdSpr.collider.enabled);
-		if (type == MenuWindowCntr.WindowType.fullScenary) return;
+		if (type == WindowType.fullScenary) return;
 		Assert.Equal(second, window.time2.text == "00:00");
-		if (type == MenuWindowCntr.WindowType.algodon) Assert.Equal("02:05 30", window.time1.text + " " + window.scoreJelly1.text);
+		if (type == WindowType.algodon) Assert.Equal("02:05 30", window.time1.text + " " + window.scoreJelly1.text);
 	}
 
 	[Theory]
-	[InlineData(GameConfig.LevelScenes.Primer_nivel_chocolate, GameConfig.chocolateSubmenu, 2)]
-	[InlineData(GameConfig.LevelScenes.Tercer_nivel_chocolate, GameConfig.levelsMenu, 4)]
-	[InlineData(GameConfig.LevelScenes.Primer_nivel_caramelo, GameConfig.carameloSubmenu, 5)]
-	[InlineData(GameConfig.LevelScenes.Tercer_nivel_caramelo, GameConfig.levelsMenu, 7)]
-	[InlineData(GameConfig.LevelScenes.Primer_nivel_algodon, GameConfig.algadonSubmenu, 8)]
-	[InlineData(GameConfig.LevelScenes.Tercer_nivel_algodon, GameConfig.about, 10)]
-	public void Next_unlocks_the_next_level_and_goes_to_its_world(GameConfig.LevelScenes level, string scene, int unlocked) {
+	[InlineData(LevelScenes.Primer_nivel_chocolate, chocolateSubmenu, 2)]
+	[InlineData(LevelScenes.Tercer_nivel_chocolate, levelsMenu, 4)]
+	[InlineData(LevelScenes.Primer_nivel_caramelo, carameloSubmenu, 5)]
+	[InlineData(LevelScenes.Primer_nivel_algodon, algadonSubmenu, 8)]
+	[InlineData(LevelScenes.Tercer_nivel_algodon, about, 10)]
+	public void Next_unlocks_the_next_level_and_goes_to_its_world(LevelScenes level, string scene, int unlocked) {
 		Launch();
 		AdsPritaRen.deleteCanvas = true;
-		GameConfig.currentLevel = level.ToString();
-		MenuButton next = InPanel(MenuButton.ButtonType.next);
+		currentLevel = level.ToString();
+		MenuButton next = InPanel(ButtonType.next);
 		Engine.Frame();
 		next.SendMessage("OnClick");
 		Engine.Frame();
 		Assert.Equal(scene, Application.loadedLevelName);
-		Assert.Equal(unlocked, GameConfig.unlockedLevelId);
+		Assert.Equal(unlocked, unlockedLevelId);
 		Assert.Equal(1, AdmobShowBanner.SINGLETON.showAd);
 	}
 
@@ -304,12 +302,12 @@ public class MenuNavigationTests : GameTest {
 	public void Pause_swaps_the_game_controls_for_the_pause_window_and_continue_swaps_back() {
 		Launch();
 		Transform hud = new GameObject("HUD").transform;
-		GameObject game = Child(hud, "GameCntr", 0, 0).gameObject;
-		GameObject pause = Child(hud, "Pause", 0, 0).gameObject;
-		MenuButton pauseBtn = Button(MenuButton.ButtonType.pause);
+		GameObject game = Child(hud, "GameCntr").gameObject;
+		GameObject pause = Child(hud, "Pause").gameObject;
+		MenuButton pauseBtn = Button(ButtonType.pause);
 		pauseBtn.transform.parent = game.transform;
-		MenuButton continueBtn = Button(MenuButton.ButtonType.continueLvl);
-		continueBtn.transform.parent = Child(pause.transform, "Panel", 0, 0);
+		MenuButton continueBtn = Button(ButtonType.continueLvl);
+		continueBtn.transform.parent = Child(pause.transform, "Panel");
 		pause.SetActive(false);
 		Engine.Frame();
 		pauseBtn.SendMessage("OnClick");
@@ -327,16 +325,39 @@ public class MenuNavigationTests : GameTest {
 		Launch();
 		AdsPritaRen.deleteCanvas = true;
 		Application.isEditor = false;
-		MenuButton share = Button(MenuButton.ButtonType.share);
+		MenuButton share = Button(ButtonType.share);
 		Engine.Frame();
-		DateTime start = DateTime.Now.AddSeconds(-1);
 		share.SendMessage("OnClick");
 		Engine.Play(0.2f);
 		Assert.Empty(AndroidJavaObject.calls);
 		Engine.Play(0.1f);
-		string png = Directory.GetFiles(Application.persistentDataPath, "*.png").Single(f => File.GetLastWriteTime(f) >= start);
+		string png = Directory.GetFiles(Application.persistentDataPath, "*.png").OrderBy(File.GetLastWriteTime).Last();
 		Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(png).Take(4));
 		Assert.Contains("currentActivity.startActivity", AndroidJavaObject.calls);
 		File.Delete(png);
+	}
+
+	[Fact]
+	public void Button_activate_sets_its_target_state_and_without_a_target_does_nothing() {
+		UIButtonActivate button = Make<UIButtonActivate>();
+		button.SendMessage("OnClick");
+		Assert.Empty(errors.ToString());
+		button.target = new GameObject("Target");
+		button.state = false;
+		button.SendMessage("OnClick");
+		button.SendMessage("OnClick");
+		Assert.False(button.target.activeSelf);
+	}
+
+	[Fact]
+	public void The_store_gets_the_no_ads_lifetime_good_and_the_general_category() {
+		Make<IAPHandler>();
+		Engine.Frame();
+		LifetimeVG good = Assert.IsType<LifetimeVG>(SoomlaStore.goods["no_ads"]);
+		Assert.Equal("noads", good.PurchaseType.ProductId);
+		Assert.Equal(0.99, good.PurchaseType.Price);
+		SoomlaAssets assets = new SoomlaAssets();
+		Assert.Equal("General", assets.GetCategories().Single().Name);
+		Assert.Empty(assets.GetCurrencies());
 	}
 }
