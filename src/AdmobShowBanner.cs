@@ -28,6 +28,7 @@ public class AdmobShowBanner : MonoBehaviour {
 		DontDestroyOnLoad(gameObject);
 		bannerView = new BannerView(bannerUnitId, AdSize.SmartBanner, AdPosition.Bottom);
 		bannerView.LoadAd(new AdRequest.Builder().Build());
+		// A loaded banner shows itself; it waits for ShowBanner instead.
 		bannerView.Hide();
 		interstitial = new InterstitialAd(interstitialUnitId);
 		interstitial.LoadAd(new AdRequest.Builder().Build());
