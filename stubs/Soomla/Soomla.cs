@@ -37,12 +37,10 @@ namespace Soomla.Store {
 	}
 
 	public abstract class VirtualGood {
-		public string Name, Description, ItemId;
+		public string ItemId;
 		public PurchaseWithMarket PurchaseType;
 
 		protected VirtualGood(string name, string description, string itemId, PurchaseWithMarket purchaseType) {
-			Name = name;
-			Description = description;
 			ItemId = itemId;
 			PurchaseType = purchaseType;
 		}
@@ -56,11 +54,9 @@ namespace Soomla.Store {
 
 	public class VirtualCategory {
 		public string Name;
-		public List<string> GoodItemIds;
 
 		public VirtualCategory(string name, List<string> goodItemIds) {
 			Name = name;
-			GoodItemIds = goodItemIds;
 		}
 	}
 

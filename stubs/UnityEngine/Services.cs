@@ -177,10 +177,7 @@ namespace UnityEngine {
 	}
 
 	public class LocalUser {
-		public bool authenticated;
-
 		public void Authenticate(Action<bool> callback) {
-			authenticated = true;
 			callback(true);
 		}
 	}
