@@ -70,8 +70,8 @@ public class MenuButton : MonoBehaviour
 
     IEnumerator ShareScreenshot(float delay)
     {
-        yield return new WaitForSeconds(delay);
         isProcessing = true;
+        yield return new WaitForSeconds(delay);
         yield return new WaitForEndOfFrame();
 
         // create the texture
@@ -80,6 +80,7 @@ public class MenuButton : MonoBehaviour
         screenTexture.Apply();
         
         byte[] dataToSave = screenTexture.EncodeToPNG();
+        Destroy(screenTexture);
         string destination = Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
         File.WriteAllBytes(destination, dataToSave);
 

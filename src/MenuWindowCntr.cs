@@ -53,7 +53,7 @@ public class MenuWindowCntr : MonoBehaviour {
 	}
 
 	void Start () {
-		PlayerPrefs.SetInt("unlockedLevelId",GameConfig.unlockedLevelId);
+		PlayerPrefs.SetInt("unlockedLevelId",Mathf.Max(GameConfig.unlockedLevelId, PlayerPrefs.GetInt("unlockedLevelId",1)));
 		switch(windType){
 			case WindowType.fullScenary:
 				GameConfig.unlockedLevelId = PlayerPrefs.GetInt("unlockedLevelId",1);

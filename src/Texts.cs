@@ -178,7 +178,7 @@ public class Texts : MonoBehaviour {
 		temp.Add("Loading".ToLower(), "Carga".ToUpper());
 		temp.Add("Continue".ToLower(), "Continuar".ToUpper());
 		temp.Add("Restart".ToLower(), "Reiniciar".ToUpper());
-		temp.Add("Menu".ToLower(), "Menú".ToUpper());
+		temp.Add("Menu".ToLower(), "Menu".ToUpper());
 		temp.Add("Next".ToLower(), "Próximo".ToUpper());
 		temp.Add("Select level".ToLower(), "Selecione nível".ToUpper());
 		temp.Add("Language".ToLower(), "Idioma");
@@ -189,10 +189,10 @@ public class Texts : MonoBehaviour {
 		temp.Add("Deactivate".ToLower (), "Desativar");
 		temp.Add("Activate".ToLower (), "Ativar");
 		temp.Add("Buy".ToLower (), "Compras");
-		temp.Add("The store is not available".ToLower (), "La tienda no está disponible. Por favor, inténtalo de nuevo");
-		temp.Add("Thank you for your purchase".ToLower (), "Gracias por su compra");
+		temp.Add("The store is not available".ToLower (), "A loja não está disponível. Por favor, tente novamente");
+		temp.Add("Thank you for your purchase".ToLower (), "Obrigado pela sua compra");
 		temp.Add("Purchases".ToLower (), "Compras");
-		temp.Add("Did you enjoy the game".ToLower (), "Te ha gustado el juego?\nPuedes comprar 6 desafiantes\nniveles más sin publicidad\ntan solo pulsando el botón inferior.\n¡¿Te lo vas a perder?!");
+		temp.Add("Did you enjoy the game".ToLower (), "Gostou do jogo?\nVocê pode comprar 6 desafiadores\nníveis a mais sem publicidade\napenas tocando no botão abaixo.\nVai perder essa?!");
 		temp.Add("Score:".ToLower (), "Pontos:".ToUpper ());
 		temp.Add("RATE".ToLower (), "AVALIAR");
 		temp.Add("Would you like to rate the game".ToLower (), "Gostaria de avaliar o jogo?");
@@ -203,7 +203,7 @@ public class Texts : MonoBehaviour {
 		temp.Add("Final Boss".ToLower(), "Chefe final".ToUpper());
 		temp.Add("No Ads".ToLower(), "Sem Publi".ToUpper());
 		temp.Add("SHARE".ToLower(), "Compartilhar".ToUpper());
-		temp.Add("SHARE MESSAGE".ToLower(), "#JollySweets\n¿Poderia passar este nível mais rápido?\nhttp://store.example/android - Android\nhttp://store.example/ios - iOS");
+		temp.Add("SHARE MESSAGE".ToLower(), "#JollySweets\nPoderia passar este nível mais rápido?\nhttp://store.example/android - Android\nhttp://store.example/ios - iOS");
 		temp.Add("candy".ToLower(), "Caramelo");
 		temp.Add("cotton candy".ToLower(), "Algodão doce");
 		temp.Add("Restore".ToLower(), "Restaurar");

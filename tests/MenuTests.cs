@@ -108,6 +108,7 @@ public class MenuTests : GameTest {
 		Button(ButtonType.langBra).SendMessage("OnClick");
 		Engine.Frame();
 		Assert.Equal("Som", Texts.lang["sound"]);
+		Assert.Equal("Obrigado pela sua compra", Texts.lang["thank you for your purchase"]);
 		Assert.Equal(1, Engine.objects.Count(g => g.GetComponent<Texts>()));
 		CultureInfo.CurrentUICulture = new CultureInfo("fr");
 		Texts.SetES();
@@ -255,7 +256,8 @@ public class MenuTests : GameTest {
 	[InlineData(WindowType.algodon, 8, true, false)]
 	[InlineData(WindowType.algodon, 9, true, true)]
 	public void Level_windows_lock_what_is_past_the_unlocked_level_and_show_best_scores(MenuWindowCntr.WindowType type, int unlocked, bool second, bool third) {
-		unlockedLevelId = unlocked;
+		PlayerPrefs.SetInt("unlockedLevelId", unlocked);
+		unlockedLevelId = type == WindowType.fullScenary ? 1 : unlocked;
 		PlayerPrefs.SetInt("best-lvl-7time", 125);
 		PlayerPrefs.SetInt("best-lvl-7jelly", 30);
 		MenuWindowCntr window = Make<MenuWindowCntr>();

@@ -32,7 +32,8 @@ namespace UnityEngine {
 		}
 
 		public static void Destroy(Object obj, float t = 0f) {
-			Engine.Destroy((GameObject)obj, t);
+			if (obj is GameObject) Engine.Destroy((GameObject)obj, t);
+			else obj.destroyed = true;
 		}
 
 		public static void DontDestroyOnLoad(Object target) {

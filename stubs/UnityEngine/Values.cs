@@ -103,6 +103,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static float Abs(float f) { return Math.Abs(f); }
+		public static int Max(int a, int b) { return Math.Max(a, b); }
 		public static float Sign(float f) { return f >= 0 ? 1 : -1; }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Math.Max(0, Math.Min(1, t)); }
 	}
