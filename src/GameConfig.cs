@@ -23,7 +23,7 @@ public class GameConfig {
 	public static string currentLevel = LevelScenes.Primer_nivel_chocolate.ToString();
 
 	/// <summary>
-	/// Starts from the saved progress, since MenuWindowCntr writes this back to the pref on Start.
+	/// Starts from the saved progress, since the world windows of MenuWindowCntr read this, not the pref.
 	/// </summary>
 	public static int unlockedLevelId = PlayerPrefs.GetInt("unlockedLevelId", 1);
 
