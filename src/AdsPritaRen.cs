@@ -10,11 +10,11 @@ public class AdsPritaRen : MonoBehaviour {
 	/// </summary>
 	public static bool deleteCanvas = false;
 
-	public static bool hassConnection = false;
+	public static bool hasConnection = false;
 
 	void Start () {
-		hassConnection = Application.internetReachability != NetworkReachability.NotReachable;
-		gameObject.SetActive(hassConnection && !deleteCanvas);
+		hasConnection = Application.internetReachability != NetworkReachability.NotReachable;
+		gameObject.SetActive(hasConnection && !deleteCanvas);
 	}
 
 	/// <summary>

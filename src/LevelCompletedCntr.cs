@@ -22,9 +22,9 @@ public class LevelCompletedCntr : MonoBehaviour {
 
 
 		// currentLevel must name a LevelScenes member, or Enum.Parse throws.
-		GameConfig.LevelScenes secenId = (GameConfig.LevelScenes)System.Enum.Parse(typeof(GameConfig.LevelScenes), GameConfig.currentLevel);
+		GameConfig.LevelScenes sceneId = (GameConfig.LevelScenes)System.Enum.Parse(typeof(GameConfig.LevelScenes), GameConfig.currentLevel);
 		//1,2,3,4...
-		int levelId = (int)secenId+1;
+		int levelId = (int)sceneId+1;
 		string scene = "Level "+levelId+" completed";
 
 		// Seconds saved for this level. It is 0 when nothing is stored.

@@ -143,7 +143,7 @@ public class MenuButton : MonoBehaviour
 
         GameObject.FindGameObjectWithTag("Audio").SendMessage("PlayButton");
 
-        if (AdsPritaRen.deleteCanvas || !AdsPritaRen.hassConnection)
+        if (AdsPritaRen.deleteCanvas || !AdsPritaRen.hasConnection)
         {
             switch(btnType)
 		    {

@@ -19,7 +19,7 @@ public abstract class GameTest {
 		Console.SetError(errors);
 		CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
 		MenuButton.soundIsOn = true;
-		AdsPritaRen.deleteCanvas = AdsPritaRen.hassConnection = false;
+		AdsPritaRen.deleteCanvas = AdsPritaRen.hasConnection = false;
 		GameConfig.unlockedLevelId = 1;
 		GameConfig.currentLevel = GameConfig.LevelScenes.Primer_nivel_chocolate.ToString();
 		Billing.paid = false;
