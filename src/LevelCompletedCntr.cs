@@ -25,7 +25,6 @@ public class LevelCompletedCntr : MonoBehaviour {
 		GameConfig.LevelScenes sceneId = (GameConfig.LevelScenes)System.Enum.Parse(typeof(GameConfig.LevelScenes), GameConfig.currentLevel);
 		//1,2,3,4...
 		int levelId = (int)sceneId+1;
-		string scene = "Level "+levelId+" completed";
 
 		// Seconds saved for this level. It is 0 when nothing is stored.
 		timeSec = PlayerPrefs.GetInt("lvl-"+levelId+"time", 0);

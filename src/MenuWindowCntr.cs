@@ -28,8 +28,8 @@ public class MenuWindowCntr : MonoBehaviour {
 
 	private void SetLevelValues(int levelId, UILabel lblTime, UILabel lblScoreJellys) {
 		int iTime = PlayerPrefs.GetInt("best-lvl-" + levelId + "time", 0);
-		int seconds = (int) iTime % 60;
-		int minutes = ((int)iTime - seconds) / 60;
+		int seconds = iTime % 60;
+		int minutes = (iTime - seconds) / 60;
 		string strSeconds = string.Empty;
 		string strMinutes = string.Empty;
 

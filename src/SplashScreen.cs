@@ -9,7 +9,7 @@ public class SplashScreen : MonoBehaviour {
 	GameObject grey;
 	
 	void Start () {
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		grey = GameObject.Find ("grey_splash");
 	}
 	

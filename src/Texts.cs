@@ -41,8 +41,6 @@ public class Texts : MonoBehaviour {
 		}
 	}
 
-    private static Dictionary<string, int> iu;
-
     /// <summary>
     /// Inits the texts of every language
     /// </summary>
